@@ -7,22 +7,6 @@ namespace Calviro.TicketBus.TicketBusClient.WebServices.EventManager {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://schemas.calviro.com/v1/ticketbusservice/", ConfigurationName="EventManager.IEventManager")]
-    public interface IEventManager {
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.calviro.com/v1/ticketbusservice/EventManager/CheckSystemStatus", ReplyAction="http://schemas.calviro.com/v1/ticketbusservice/EventManager/CheckSystemStatusResp" +
-            "onse")]
-        Calviro.TicketBus.TicketBusClient.WebServices.EventManager.CheckSystemStatusResponse CheckSystemStatus(Calviro.TicketBus.TicketBusClient.WebServices.EventManager.CheckSystemStatusRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.calviro.com/v1/ticketbusservice/EventManager/SendEvent", ReplyAction="http://schemas.calviro.com/v1/ticketbusservice/EventManager/SendEventResponse")]
-        Calviro.TicketBus.TicketBusClient.WebServices.EventManager.SendEventResponse SendEvent(Calviro.TicketBus.TicketBusClient.WebServices.EventManager.SendEventRequest request);
-        
-        [System.ServiceModel.OperationContractAttribute(Action="http://schemas.calviro.com/v1/ticketbusservice/EventManager/BroadcastEvent", ReplyAction="http://schemas.calviro.com/v1/ticketbusservice/EventManager/BroadcastEventRespon" +
-            "se")]
-        Calviro.TicketBus.TicketBusClient.WebServices.EventManager.BroadcastEventResponse BroadcastEvent(Calviro.TicketBus.TicketBusClient.WebServices.EventManager.BroadcastEventRequest request);
-    }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ServiceModel.MessageContractAttribute(WrapperName="CheckSystemStatus", WrapperNamespace="http://schemas.calviro.com/v1/ticketbusservice/", IsWrapped=true)]
     public class CheckSystemStatusRequest {
@@ -343,18 +327,6 @@ namespace Calviro.TicketBus.TicketBusClient.WebServices.EventManager {
     public class EventManagerClient : System.ServiceModel.ClientBase<Calviro.TicketBus.TicketBusClient.WebServices.EventManager.IEventManager>, Calviro.TicketBus.TicketBusClient.WebServices.EventManager.IEventManager {
         
         public EventManagerClient() {
-        }
-        
-        public EventManagerClient(string endpointConfigurationName) : 
-                base(endpointConfigurationName) {
-        }
-        
-        public EventManagerClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public EventManagerClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
         }
         
         public EventManagerClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
