@@ -43,6 +43,11 @@ namespace Calviro.TicketBus.Stubs
         private readonly Dictionary<string, Constellation> _constellations = new Dictionary<string, Constellation>();
 
         /// <summary>
+        /// Every transaction id it answered with, in order.
+        /// </summary>
+        public List<string> TransactionIds { get; } = new List<string>();
+
+        /// <summary>
         /// The constellation of a subject type, or null when nothing was ever sent for it.
         /// </summary>
         public Constellation Find(Guid accountId, string environment, Guid subjectTypeId)
@@ -226,9 +231,11 @@ namespace Calviro.TicketBus.Stubs
                 {
                     error = work(_state.Get(accountId, environment.ToString(), subjectTypeId));
                 }
+
+                transactionId = Guid.NewGuid().ToString();
+                _state.TransactionIds.Add(transactionId);
             }
 
-            transactionId = Guid.NewGuid().ToString();
             Console.WriteLine("{0} account={1} environment={2} subjectType={3} subject={4} outcome={5} transaction={6}",
                 operation, accountId, environment, subjectTypeId, subjectCode, error == null ? "succeeded" : "refused: " + error, transactionId);
             return error;
