@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Calviro.TicketBus.Stubs;
-using Calviro.TicketBus.TicketBusClient.DataModel;
 using Calviro.TicketBus.TicketBusClient.WebServices.ConstellationManager;
 using Calviro.TicketBus.TicketBusClient.WebServices.EventManager;
 using Xunit;

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
-using Calviro.TicketBus.Stubs;
 using Calviro.TicketBus.TicketBusClient.DataModel;
 using Xunit;
 using Attribute = Calviro.TicketBus.TicketBusClient.DataModel.Attribute;
