@@ -292,8 +292,8 @@ namespace Calviro.TicketBus.TicketBusClient
         {
             ICommunicationObject proxy = CreateConstellationManagerProxy();
 
-            ServicePointManager.ServerCertificateValidationCallback =
-                ServicePointManager.ServerCertificateValidationCallback + new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
+            ServicePointManager.ServerCertificateValidationCallback -= new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
+            ServicePointManager.ServerCertificateValidationCallback += new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
 
             return proxy as cs.IConstellationManager;
         }
@@ -302,8 +302,8 @@ namespace Calviro.TicketBus.TicketBusClient
         {
             ICommunicationObject proxy = CreateEventManagerProxy();
 
-            ServicePointManager.ServerCertificateValidationCallback =
-                ServicePointManager.ServerCertificateValidationCallback + new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
+            ServicePointManager.ServerCertificateValidationCallback -= new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
+            ServicePointManager.ServerCertificateValidationCallback += new System.Net.Security.RemoteCertificateValidationCallback(customXertificateValidation);
 
             return proxy as ev.IEventManager;
         }

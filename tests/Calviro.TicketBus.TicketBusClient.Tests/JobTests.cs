@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using Calviro.TicketBus.Stubs;
 using Calviro.TicketBus.TicketBusClient.WebServices.ConstellationManager;
 using Calviro.TicketBus.TicketBusClient.WebServices.EventManager;
@@ -51,6 +52,7 @@ namespace Calviro.TicketBus.TicketBusClient.Tests
             Assert.Equal("Checkin", received.Term);
             Assert.Equal("B7", received.Attributes["Term.Checkin.Gate"]);
             Assert.Empty(constellation.Subjects[1].Events);
+            Assert.Single(ServicePointManager.ServerCertificateValidationCallback.GetInvocationList());
         }
 
         [Fact]
