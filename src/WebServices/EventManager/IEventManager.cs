@@ -48,10 +48,3 @@ namespace Calviro.TicketBus.TicketBusClient.WebServices.EventManager {
         BroadcastEventResponse BroadcastEvent(BroadcastEventRequest request);
     }
 }
-namespace Calviro.TicketBus.TicketBusClient.DataModel {
-    public enum ExecutionEnvironments {
-        Production = 1,
-        Stage = 2,
-        Test = 3
-    }
-}
