@@ -7,7 +7,7 @@ namespace Calviro.TicketBus.TicketBusClient
         private Guid accountId;
         private string userName;
         private string securityKey;
-        private string TicketBusUrl = "https://ticketbus.example";
+        private string ticketBusUrl = "https://ticketbus.example";
         private const string CONSTELLATION_MANAGER_WS_PATH = "/ConstellationManager.svc?wsdl";
         private const string EVENT_MANAGER_WS_PATH = "/EventManager.svc?wsdl";
 
@@ -23,7 +23,7 @@ namespace Calviro.TicketBus.TicketBusClient
             AccountId = accountId;
             UserName = userName;
             SecurityKey = securityKey;
-            TicketBusUrl = ticketBusUrl;
+            this.ticketBusUrl = ticketBusUrl;
         }
 
         public Guid AccountId
@@ -71,7 +71,7 @@ namespace Calviro.TicketBus.TicketBusClient
         {
             get
             {
-                return new Uri(TicketBusUrl + CONSTELLATION_MANAGER_WS_PATH);
+                return new Uri(ticketBusUrl + CONSTELLATION_MANAGER_WS_PATH);
             }
         }
 
@@ -79,7 +79,7 @@ namespace Calviro.TicketBus.TicketBusClient
         {
             get
             {
-                return new Uri(TicketBusUrl + EVENT_MANAGER_WS_PATH);
+                return new Uri(ticketBusUrl + EVENT_MANAGER_WS_PATH);
             }
         }
 

@@ -21,9 +21,9 @@ namespace Calviro.TicketBus.TicketBusClient
             }
         }
 
-        public static void ArgumentNotEmptyTimeSpan(TimeSpan argumentVale, string argumentName)
+        public static void ArgumentNotEmptyTimeSpan(TimeSpan argumentValue, string argumentName)
         {
-            if (argumentVale == TimeSpan.Zero)
+            if (argumentValue == TimeSpan.Zero)
             {
                 throw new ArgumentException("TimeSpanCannotBeEmpty", argumentName);
             }
