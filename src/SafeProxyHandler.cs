@@ -30,7 +30,7 @@ namespace Calviro.TicketBus.TicketBusClient
 
         public static Exception Invoke(SafeProxyInvocationHandler del)
         {
-            return Invoke((String)null, del);
+            return Invoke(null, del);
         }
 
         public static Exception Invoke(String messageTemplate, SafeProxyInvocationHandler del)

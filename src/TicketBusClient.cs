@@ -402,8 +402,7 @@ namespace Calviro.TicketBus.TicketBusClient
 
         protected System.ServiceModel.ChannelFactory<T> CreateChannelFactory(GatewayStorageAccount account)
         {
-            WSHttpBinding _proxyBinding = GenerateProxyBinding();
-            System.ServiceModel.ChannelFactory<T> factory = InnerCreateChannelFactory(_proxyBinding, account);
+            System.ServiceModel.ChannelFactory<T> factory = InnerCreateChannelFactory(GenerateProxyBinding(), account);
             SetupChannelFactory(factory, account);
 
             return factory;
@@ -422,7 +421,7 @@ namespace Calviro.TicketBus.TicketBusClient
 
         protected static WSHttpBinding GenerateProxyBinding()
         {
-            WSHttpBinding wsHttpBinding = new WSHttpBinding()
+            return new WSHttpBinding()
             {
                 Name = "wsHttpCertificate",
                 MaxBufferPoolSize = 512 * 1024,
@@ -441,8 +440,6 @@ namespace Calviro.TicketBus.TicketBusClient
                 ReceiveTimeout = new TimeSpan(0, 1, 0),
                 SendTimeout = new TimeSpan(0, 1, 0)
             };
-
-            return wsHttpBinding;
         }
 
         public EndpointAddress GenerateProxyAddress(Uri proxyAddress, WSHttpBinding binding)
@@ -452,8 +449,7 @@ namespace Calviro.TicketBus.TicketBusClient
             binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
             binding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None;
 
-            EndpointAddress adrress = new EndpointAddress(proxyAddress);
-            return adrress;
+            return new EndpointAddress(proxyAddress);
         }
     }
 }
