@@ -11,7 +11,7 @@ using ExecutionEnvironments = Calviro.TicketBus.TicketBusClient.DataModel.Execut
 namespace Calviro.TicketBus.TicketBusClient.Tests
 {
     /// <summary>
-    /// One test for each job of shared/JOBS.md, called as a caller does, against the stand-in.
+    /// One test for each operation of the library, called as a caller does, against the stand-in.
     /// </summary>
     [Collection("stand-in")]
     public class JobTests
